@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+
+namespace CLEAR.admin
+{   
+    public class JsonOutput
+    {
+       public string JsonText { get; set; }
+        
+    }
+
+    
+}
