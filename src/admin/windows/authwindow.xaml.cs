@@ -56,7 +56,7 @@ namespace CLEAR.admin
                 settings.login = loginBox.Text;
                 string localpassword = passwordBox.Password;
                 settings.localPassword = localpassword;
-                settings.shaPassword = sha1.Hash(localpassword).ToUpper();
+                settings.shaPassword = settings.savePassword && localpassword == settings.shaPassword ? localpassword : sha1.Hash(localpassword).ToUpper();
 
                 string response = worker.Send("GetRights", "GetRights from admin console");
                 Logs.Write("AU", response, "INFO", "");
