@@ -23,7 +23,11 @@ namespace CLEAR.admin
                 Close();
                 return;
             }
-            usersGrid.ItemsSource = JsonConvert.DeserializeObject<List<userData>>(worker.Send("GetUsers", "GetUsers from admin console"));
+            string users = worker.Send("GetUsers", "GetUsers from admin console");
+            if (users == null)
+                MessageBox.Show("Cannot connect!");
+            else
+                usersGrid.ItemsSource = JsonConvert.DeserializeObject<List<userData>>(users);
         }
     }
 }

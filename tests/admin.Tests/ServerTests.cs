@@ -39,7 +39,7 @@ namespace CLEAR.admin.Tests
         {
             List<userData> users = JsonConvert.DeserializeObject<List<userData>>(Send("admin", defaultHash, "GetUsers", ""));
             userData admin = users.Find(u => u.login == "admin");
-            admin.password = "newpass";
+            admin.password = null;
             admin.sha1 = sha1.Hash("newpass");
             Assert.StartsWith("Failed", Send("user", sha1.Hash("user"), "UpdateUser", JsonConvert.SerializeObject(admin)));
             Assert.Equal("OK", Send("admin", defaultHash, "UpdateUser", JsonConvert.SerializeObject(admin)));

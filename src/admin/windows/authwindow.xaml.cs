@@ -119,6 +119,7 @@ namespace CLEAR.admin
             catch (Exception ex)
             {
                 Logs.Write("auth", ex.Message, "ERROR", ex.StackTrace);
+                MessageBox.Show(ex.Message);
             }
 
         }

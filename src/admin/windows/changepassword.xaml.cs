@@ -24,8 +24,11 @@ namespace CLEAR.admin
                 Application.Current.Shutdown();
             
 
-            if (oldPassword.Password.Length < 3)
+            if (newPassword1.Password.Length < 3)
+            {
                 MessageBox.Show("Too short password!");
+                return;
+            }
 
 
             if (!(oldPassword.Password == settings.localPassword))
@@ -39,7 +42,13 @@ namespace CLEAR.admin
 
             if (newPassword1.Password == newPassword2.Password)
             {
-                List<userData> users = JsonConvert.DeserializeObject<List<userData>>(worker.Send("GetUsers", "GetUsers from admin console"));
+                string response = worker.Send("GetUsers", "GetUsers from admin console");
+                if (response == null)
+                {
+                    MessageBox.Show("Cannot connect!");
+                    return;
+                }
+                List<userData> users = JsonConvert.DeserializeObject<List<userData>>(response);
                 userData currentuser = new userData();
 
                 foreach (userData user in users)
@@ -47,13 +56,13 @@ namespace CLEAR.admin
                     if (user.login == settings.login)
                         currentuser = user;
                 }
-                currentuser.password = newPassword1.Password;
+                currentuser.password = null;
                 currentuser.sha1 = sha1.Hash(newPassword1.Password);
                 string users1 = JsonConvert.SerializeObject(currentuser);
                 string result = worker.Send("UpdateUser", users1);
-                if (!result.Contains("Failed"))
+                if (result != null && !result.Contains("Failed"))
                 {
-                    settings.localPassword = currentuser.password;
+                    settings.localPassword = newPassword1.Password;
                     settings.shaPassword = currentuser.sha1;
                     xml.SaveConfig();
                     MessageBox.Show("Password changed succesfully!");
@@ -65,7 +74,7 @@ namespace CLEAR.admin
                 }
                 else
                 {
-                    MessageBox.Show(result);
+                    MessageBox.Show(result ?? "Cannot connect!");
                 }
             }
         }
