@@ -83,7 +83,6 @@ namespace CLEAR.stubs
                     if (index < 0)
                         return "Failed: no such user";
                     update.revision = (int.Parse(users[index].revision) + 1).ToString();
-                    update.password = null;
                     users[index] = update;
                     return "OK";
                 default:
