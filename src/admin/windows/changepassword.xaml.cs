@@ -58,8 +58,7 @@ namespace CLEAR.admin
                 }
                 currentuser.password = null;
                 currentuser.sha1 = sha1.Hash(newPassword1.Password);
-                string users1 = JsonConvert.SerializeObject(currentuser);
-                string result = worker.Send("UpdateUser", users1);
+                string result = worker.Send("UpdateUser", JsonConvert.SerializeObject(currentuser));
                 if (result != null && !result.Contains("Failed"))
                 {
                     settings.localPassword = newPassword1.Password;
